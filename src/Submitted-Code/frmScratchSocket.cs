@@ -1,0 +1,129 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using System.Net;
+using System.Net.Sockets;
+
+namespace scratchconnector
+{
+    public partial class frmScratchSocket : Form
+    {
+        private Socket _clientsocket;
+        private byte[] _data = new byte[1024];
+        private int _size = 1024;
+        public frmScratchSocket()
+        {
+            InitializeComponent();
+        }
+
+        private void frmScratchSocket_Load(object sender, EventArgs e)
+        {
+            ShowMessage("Welcome");
+            textBox1.Text = "broadcast \"cat\"";
+        }
+        private void ShowMessage(string message)
+        {
+            this.BeginInvoke(new ShowMessageDelegate(ShowMessageBeginInvoke),message);
+        }
+        private void ShowMessageBeginInvoke(string message)
+        {
+            lstshowmessage.Items.Add(message);
+        }
+
+        private void button1_Click(object sender, EventArgs e)
+        {
+            ShowMessage("Connecting..");
+            Socket osocketscratch = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+            IPEndPoint opoint = new IPEndPoint(IPAddress.Parse("127.0.0.1"),42001);
+            osocketscratch.BeginConnect(opoint, new AsyncCallback(ScratchConnected), osocketscratch);
+        }
+
+        private void  ScratchConnected(IAsyncResult iar)
+        {
+            _clientsocket = (Socket)iar.AsyncState;
+            _clientsocket.EndConnect(iar);
+            _clientsocket.BeginReceive(_data, 0, _size, SocketFlags.None, new AsyncCallback(ScratchReceiveData), _clientsocket);
+            ShowMessage(String.Format("Connected to: " + _clientsocket.RemoteEndPoint.ToString()));
+        }
+
+        private void ScratchDisconnect()
+        {
+            // if socket is doing something - stop it 
+            _clientsocket.Close ();
+            ShowMessage ("Scratch Disconnected...");
+        }
+
+        private void ScratchReceiveData (IAsyncResult iar)
+        {
+            Socket soscratch = (Socket) iar.AsyncState;
+            // We read in the message - 
+            // Clip out the first four bytes
+            int ndata = soscratch.EndReceive(iar);
+            string smessagereceived = System.Text.Encoding.ASCII.GetString(_data, 0, ndata);
+            if (smessagereceived.Length >= 4)
+                smessagereceived = smessagereceived.Substring(4);
+            ShowMessage(smessagereceived);
+        }
+        private void ScratchSendData(string cmessage)
+        {
+            int indatalength = cmessage.Length;
+            // convert the int to 4 bytes
+            byte[] bytedatalength = new byte[4];
+            bytedatalength = BitConverter.GetBytes(indatalength);
+            // convert the message to bytes
+            byte[] bytedatamessage = System.Text.Encoding.ASCII.GetBytes(cmessage);
+
+            int bytedatamessagelength = bytedatalength.Length + bytedatamessage.Length;
+            // Inefficient append code
+            byte[] fullmessage = new byte[bytedatamessagelength];
+            for (int i = 0; i < bytedatamessagelength; i++)
+            {
+                if (i < 4)
+                {
+                    // Clip out the first four bytes of the datalength
+                    fullmessage[i] = bytedatalength[i];
+                }
+                else
+                {
+                    int nival = i - 4;
+                    fullmessage[i] = bytedatamessage[nival];
+                }
+            }
+            // Every single packet sent to a Scratch client from perspective of the 
+            // server needs to contain the length of the message in the first 4 bytes 
+            // of the packet.
+            _clientsocket.BeginSend(fullmessage, 0, fullmessage.Length, SocketFlags.None, new AsyncCallback(ScratchSendDataCallback), _clientsocket);
+            ShowMessage("Send " + fullmessage.ToString());
+
+        }
+        private void ScratchSendDataCallback(IAsyncResult iar)
+        {
+            Socket ooclientsocketscratch = (Socket)iar.AsyncState;
+            ooclientsocketscratch.EndSend(iar);
+            // Fire off the data receive loop
+            _clientsocket.BeginReceive(_data, 0, _size, SocketFlags.None, new AsyncCallback(ScratchReceiveData), _clientsocket);
+
+            ShowMessage("Data Sent");
+        }
+
+        private void button2_Click(object sender, EventArgs e)
+        {
+            string smessage = textBox1.Text;
+
+            ScratchSendData(smessage);
+        }
+
+        private void lstshowmessage_SelectedIndexChanged(object sender, EventArgs e)
+        {
+
+        }
+
+        private void textBox1_TextChanged(object sender, EventArgs e)
+        {
+
+        }
+
+    }
+}

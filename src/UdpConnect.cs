@@ -1,0 +1,131 @@
+using System;
+using System.Text;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+
+namespace scratchconnector
+{
+    class UdpToolbox
+    {
+        static int _port = 8080;
+        static Byte[] _clientdata = new byte[1024];
+        static int _datasize = 1024;
+        static ShowMessageDelegate _showmessagedelegate = null;
+
+        public static void StartUdpBroadcast()
+        {
+            int n;
+            int nPort = _port;
+            IPEndPoint oendpoint = new IPEndPoint(IPAddress.Parse("127.0.0.1"), nPort);
+            Socket osocket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
+            int optiontimeoutrec = (int)osocket.GetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReceiveTimeout);
+            osocket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReceiveTimeout, 3000);
+            optiontimeoutrec = (int)osocket.GetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReceiveTimeout);
+            string csendmessage = "Scratch Welcome from " + ScratchConnector.GetHostname();
+            _clientdata = Encoding.ASCII.GetBytes(csendmessage);
+            string s = "";
+            n = AdvSndRcvData(osocket, _clientdata, oendpoint);
+            if (n > 0)
+            {
+                s = Encoding.ASCII.GetString(_clientdata, 0, n);
+
+                ShowMessage(string.Format("Listener: message {0} - {1}", nPort, s));
+            }
+            else
+            {
+                return;
+            }
+            if (s.Length == 0)
+                ShowMessage("Nothing");
+            else
+                ShowMessage(s);
+        }
+
+        public static void StartUdpListen()
+        {
+            Thread othread = new Thread(StartUdpListenThread);
+            othread.Start(_port);
+        }
+
+        public static void StartUdpListenThread(object oport)
+        {
+            int nPort = Convert.ToInt32(oport);
+            int n = 0;
+            Byte[] adata = new byte[_datasize];
+            EndPoint oendpoint = new IPEndPoint(IPAddress.Any, nPort);
+            Socket osocket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
+            osocket.Bind(oendpoint);
+            ShowMessage("Listening on port " + nPort + ".");
+            IPEndPoint orendpoint = new IPEndPoint(IPAddress.Any, 0);
+            EndPoint oremoteendpoint = orendpoint;
+            n = osocket.ReceiveFrom(adata, ref oremoteendpoint);
+            string sremoteendpoint = oremoteendpoint.ToString();
+            string csenddata = Encoding.ASCII.GetString(adata, 0, n);
+            ShowMessage("Recevied (Listener): " + sremoteendpoint + ":" + csenddata);
+            string csendtext = "Sent(Listener): " + ScratchConnector.GetHostname();
+            adata = Encoding.ASCII.GetBytes(csendtext);
+            osocket.SendTo(adata, adata.Length, SocketFlags.None, oremoteendpoint);
+            while (true)
+            {
+                adata = new byte[_datasize];
+                n = osocket.ReceiveFrom(adata, ref oremoteendpoint);
+                csenddata = Encoding.ASCII.GetString(adata, 0, n);
+                sremoteendpoint = oremoteendpoint.ToString();
+                ShowMessage("Recevied: " + sremoteendpoint + ":" + csenddata);
+                osocket.SendTo(adata, n, SocketFlags.None, oremoteendpoint);
+            }
+        }
+
+        public static void SetShowMessage(ShowMessageDelegate odelegate)
+        {
+            _showmessagedelegate = odelegate;
+        }
+
+        static void ShowMessage(string cmessage)
+        {
+            if (_showmessagedelegate != null)
+            {
+                _showmessagedelegate(cmessage);
+            }
+        }
+
+        static int AdvSndRcvData(Socket osocket, byte[] messagebytes, EndPoint oremoteendpoint)
+        {
+            int n = 0;
+            int nerror = 0;
+            do
+            {
+                try
+                {
+                    osocket.SendTo(messagebytes, messagebytes.Length, SocketFlags.None, oremoteendpoint);
+                    _clientdata = new byte[_datasize];
+                    n = osocket.ReceiveFrom(_clientdata, ref oremoteendpoint);
+                }
+                catch (SocketException ex)
+                {
+                    if (ex.ErrorCode == 10054)
+                    {
+                        n = 0;
+                    }
+                    else if (ex.ErrorCode == 10040)
+                    {
+                        _datasize = _datasize + 10;
+                        n = 0;
+                    }
+                    else
+                    {
+                        ShowMessage("ERROR" + ex.Message);
+                    }
+                }
+                if (n > 0)
+                {
+                    return n;
+                }
+                nerror++;
+            }
+            while (nerror <= 4);
+            return 0;
+        }
+    }
+}

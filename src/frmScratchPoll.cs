@@ -1,0 +1,353 @@
+using System;
+using System.Data;
+using System.Text;
+using System.Windows.Forms;
+using System.Net;
+using System.Net.Sockets;
+using System.Security.Principal;
+using System.Threading;
+
+namespace scratchconnector
+{
+    public partial class frmScratchPoll : Form
+    {
+        public delegate void ShowMessageDelegate(string message);
+
+        string _user = "";
+        int _size = 1024;
+        byte[] _clientdata = new byte[1024];
+        byte[] _scratchdata = new byte[1024];
+        string _sendmessage;
+        Socket _scratchsocket;
+        Socket _serversocket;
+        Socket _clientsocket;
+
+        public frmScratchPoll()
+        {
+            InitializeComponent();
+        }
+
+        private void textBox1_TextChanged(object sender, EventArgs e)
+        {
+
+        }
+
+        private void lstshowmessage_SelectedIndexChanged(object sender, EventArgs e)
+        {
+
+        }
+
+        private void frmScratchPoll_Load(object sender, EventArgs e)
+        {
+            txtusername.Text = GetCurrentWindowsUser();
+            _user = txtusername.Text;
+            txtserver.Text = "127.0.0.1:5678";
+            txtserverport.Text = "5678";
+        }
+
+        private void ShowMessage(string message)
+        {
+            ShowMessageDelegate odelegate = new ShowMessageDelegate(ShowMessageBeginInvoke);
+            BeginInvoke(odelegate, message);
+        }
+
+        private void ShowMessageBeginInvoke(string message)
+        {
+            lblshowmessage.Text = message;
+            lblshowmessage.Refresh();
+            txtserverlog.Text = txtserverlog.Text + System.Environment.NewLine + message;
+        }
+
+        void textBox1_TextChanged_1(object sender, EventArgs e)
+        {
+            _user = txtusername.Name;
+        }
+
+        private void cmdconnectscratch_Click(object sender, EventArgs e)
+        {
+            ScratchConnect();
+        }
+
+        private void cmdstartscratch_Click(object sender, EventArgs e)
+        {
+            ScratchSend("broadcast \"Scratch-StartClicked\"");
+            
+        }
+
+        static string GetCurrentWindowsUser()
+        {
+            System.AppDomain.CurrentDomain.SetPrincipalPolicy(PrincipalPolicy.WindowsPrincipal);
+            WindowsPrincipal principal = (WindowsPrincipal) Thread.CurrentPrincipal;
+            string oname = principal.Identity.Name;
+            return oname;
+        }
+
+        private void cmdscratchsend_Click(object sender, EventArgs e)
+        {
+            string s = txtscratchtext.Text;
+            ScratchSend(s);
+        }
+
+        private void tabPage1_Click(object sender, EventArgs e)
+        {
+
+        }
+
+        private void cmdserverconnect_Click(object sender, EventArgs e)
+        {
+
+        }
+
+        private void cmdserverstart_Click(object sender, EventArgs e)
+        {
+            int nserverport = 0;
+            if (int.TryParse(txtserverport.Text, out nserverport) == false)
+            {
+                ShowMessage("Please enter valid port.");
+                return;
+            }
+            ServerStart(nserverport);
+        }
+
+        private void ClientConnect(string cserverurl)
+        {
+            if (cserverurl.Length == 0)
+                return;
+            string serverip = cserverurl;
+            string sport = "";
+            int nport = 0;
+            if (cserverurl.IndexOf(":") > -1)
+            {
+                serverip = cserverurl.Substring(0, cserverurl.IndexOf(":"));
+                sport = cserverurl.Substring(cserverurl.IndexOf(":") + 1);
+            }
+            if (int.TryParse(sport, out nport) == false)
+            {
+                ClientShowMessage("Error with server url..");
+                return;
+            }
+            Socket osocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+            IPEndPoint oipendpoint = new IPEndPoint(IPAddress.Parse(serverip), nport);
+            osocket.BeginConnect(oipendpoint, new AsyncCallback(ClientConnected), osocket);
+            ClientShowMessage("Client Connecting...");
+        }
+
+        private void ClientConnected(IAsyncResult iar)
+        {
+            Socket osocket = (Socket)iar.AsyncState;
+            try
+            {
+                osocket.EndConnect(iar);
+                _clientsocket = osocket;
+                osocket.BeginReceive(_clientdata, 0, _size, SocketFlags.None, new AsyncCallback(ClientReceive), osocket);
+                ClientShowMessage("Client Connected.");
+            }
+            catch (Exception ex)
+            {
+                ClientShowMessage("Error - Client not Connected." + ex.Message);
+            }
+        }
+
+        private void ClientReceive(IAsyncResult iar)
+        {
+            Socket osocket = (Socket)iar.AsyncState;
+            string recv = SocketReceive(osocket);
+            ClientShowMessage("<" + recv);
+        }
+
+        private void ClientSend(string cmessage)
+        {
+            Socket osocket;
+            osocket = _clientsocket;
+            if (_clientsocket == null)
+                return;
+            byte[] data = GetSendBytes(cmessage);
+            osocket.BeginSend(data, 0, data.Length, SocketFlags.None, new AsyncCallback(ClientSendComplete), osocket);
+            ClientShowMessage("-->" + cmessage);
+        }
+
+        private void ClientSendComplete(IAsyncResult iar)
+        {
+            Socket osocket = (Socket)iar.AsyncState;
+            osocket.EndSend(iar);
+        }
+
+        private void ClientShowMessage(string message)
+        {
+            ShowMessageDelegate csmdelegate = new ShowMessageDelegate(ClientShowMessageBeginInvoke);
+            BeginInvoke(csmdelegate, message);
+        }
+
+        private void ClientShowMessageBeginInvoke(string message)
+        {
+            lstclientmessage.Items.Add(message);
+        }
+
+        private void ScratchConnect()
+        {
+            string serverip = "127.0.0.1";
+            int nport = 42001;
+            Socket osocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+            IPEndPoint oipendpoint = new IPEndPoint(IPAddress.Parse(serverip), nport);
+            osocket.BeginConnect(oipendpoint, new AsyncCallback(ScratchConnected), osocket);
+            ScratchShowMessage("Connecting to Scratch...");
+        }
+
+        private void ScratchConnected(IAsyncResult iar)
+        {
+            Socket osocket = (Socket)iar.AsyncState;
+            try
+            {
+                osocket.EndConnect(iar);
+                _scratchsocket = osocket;
+                osocket.BeginReceive(_scratchdata, 0, _size, SocketFlags.None, new AsyncCallback(ScratchReceive), osocket);
+                ScratchShowMessage("Scratch Connected.");
+            }
+            catch (Exception ex)
+            {
+                if ((osocket != null) && (osocket.Connected))
+                {
+                    osocket.Close();
+                }
+                ScratchShowMessage("Error - Scratch not Connected." + ex.Message);
+            }
+        }
+
+        private void ScratchReceive(IAsyncResult iar)
+        {
+            Socket osocket = (Socket)iar.AsyncState;
+            string recv = SocketReceive(osocket);
+            ScratchShowMessage("<--:" + recv);
+            if (_clientsocket != null)
+                ClientSend(recv);
+            osocket.BeginReceive(_scratchdata, 0, _size, SocketFlags.None, new AsyncCallback(ScratchReceive), osocket);
+        }
+
+        private void ScratchSend(string cmessage)
+        {
+            byte[] data = GetSendBytes(cmessage);
+            Socket osocket;
+            osocket = _scratchsocket;
+            if (osocket == null)
+                return;
+            osocket.BeginSend(data, 0, data.Length, SocketFlags.None, new AsyncCallback(ScratchSendComplete), osocket);
+            ScratchShowMessage("-->" + cmessage);
+        }
+
+        private void ScratchSendComplete(IAsyncResult iar)
+        {
+            Socket osocket = (Socket)iar.AsyncState;
+            osocket.EndSend(iar);
+        }
+
+        private void ScratchShowMessage(string message)
+        {
+            ShowMessageDelegate smdelegate = new ShowMessageDelegate(ScratchShowMessageBeginInvoke);
+            BeginInvoke(smdelegate, message);
+        }
+
+        private void ScratchShowMessageBeginInvoke(string cmessage)
+        {
+            lstscratchmessage.Items.Add(cmessage);
+        }
+
+        private void ServerStart(int nserverport)
+        {
+            Socket osocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+            IPEndPoint oipendpoint = new IPEndPoint(IPAddress.Any, nserverport);
+            osocket.Bind(oipendpoint);
+            osocket.Listen(2);
+            ServerShowMessage(string.Format("Server started on port {0}.", nserverport));
+            osocket.BeginAccept(new AsyncCallback(ServerConnect), osocket);
+            ServerShowMessage("Waiting for client...");
+            _serversocket = osocket;
+        }
+
+        private void ServerConnect(IAsyncResult iar)
+        {
+            Socket osocket = (Socket)iar.AsyncState;
+            Socket oclientsocket = osocket.EndAccept(iar);
+            ServerShowMessage(string.Format("Connected to - {0}.", oclientsocket.RemoteEndPoint.ToString()));
+            string cwelcome = "Welcome to the Fabrikam Scratch Connector";
+            SocketSend(oclientsocket, cwelcome);
+            ServerShowMessage(">" + cwelcome);
+            osocket.BeginAccept(new AsyncCallback(ServerConnect), osocket);
+            ServerShowMessage("Waiting for client...");
+        }
+
+        private void ServerShowMessage(string message)
+        {
+            ShowMessageDelegate oslgdelegate = new ShowMessageDelegate(ServerShowMessageBeginInvoke);
+            BeginInvoke(oslgdelegate, message);
+        }
+
+        private void ServerShowMessageBeginInvoke(string message)
+        {
+            lstservermessage.Items.Add(message);
+        }
+
+        private string SocketReceive(Socket osocket)
+        {
+            string recv = "";
+            byte[] data = new byte[4];
+            int n = osocket.Receive(data);
+
+            int arg = Convert.ToInt32(data[3]);
+            byte[] data2 = new byte[arg];
+            n = osocket.Receive(data2);
+            recv = Encoding.ASCII.GetString(data2, 0, n);
+            return recv;
+        }
+
+        private void SocketSend(Socket osocket, string cmessage)
+        {
+            byte[] data = new byte[4];
+            data = BitConverter.GetBytes(cmessage.Length);
+            data[3] = data[0];
+            data[0] = data[1];
+            osocket.Send(data);
+            byte[] data2 = Encoding.ASCII.GetBytes(cmessage);
+            osocket.Send(data2);
+        }
+
+        private byte[] GetSendBytes(string cmessage)
+        {
+
+            byte[] amessage = Encoding.ASCII.GetBytes(cmessage);
+            byte[] data = new byte[4];
+            data = BitConverter.GetBytes(cmessage.Length);
+            data[3] = data[0];
+            data[0] = data[1];
+
+            byte[] sendbytes = new byte[amessage.Length + 4];
+            int index = 0;
+            for (index = 0; index < data.Length; index++)
+            {
+                sendbytes[index] = data[index];
+            }
+            int max = data.Length;
+            for (int n = 0; n < amessage.Length; n++)
+            {
+                sendbytes[max + n] = amessage[n];
+            }
+            return sendbytes;
+
+        }
+
+        private void cmdclientconnect_Click(object sender, EventArgs e)
+        {
+            ClientConnect(txtserver.Text);
+        }
+
+        private void lstclientmessage_SelectedIndexChanged(object sender, EventArgs e)
+        {
+
+        }
+
+        private void txtserver_TextChanged(object sender, EventArgs e)
+        {
+
+        }
+
+    }
+}
