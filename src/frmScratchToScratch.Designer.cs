@@ -34,6 +34,10 @@ namespace scratchconnector
             this.label1 = new System.Windows.Forms.Label();
             this.cmdsend = new System.Windows.Forms.Button();
             this.lnksytalorscratch = new System.Windows.Forms.LinkLabel();
+            this.cmdscratchserver = new System.Windows.Forms.Button();
+            this.button1 = new System.Windows.Forms.Button();
+            this.button2 = new System.Windows.Forms.Button();
+            this.lstudpmessage = new System.Windows.Forms.ListBox();
             this.SuspendLayout();
             // 
             // scratchConnectionControl1
@@ -82,11 +86,53 @@ namespace scratchconnector
             this.lnksytalorscratch.Text = "www.sytalor.com/scratch";
             this.lnksytalorscratch.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.lnksytalorscratch_LinkClicked);
             // 
+            // cmdscratchserver
+            // 
+            this.cmdscratchserver.Location = new System.Drawing.Point(94, 204);
+            this.cmdscratchserver.Name = "cmdscratchserver";
+            this.cmdscratchserver.Size = new System.Drawing.Size(100, 23);
+            this.cmdscratchserver.TabIndex = 4;
+            this.cmdscratchserver.Text = "Scratch Server";
+            this.cmdscratchserver.UseVisualStyleBackColor = true;
+            this.cmdscratchserver.Click += new System.EventHandler(this.cmdscratchserver_Click);
+            // 
+            // button1
+            // 
+            this.button1.Location = new System.Drawing.Point(200, 204);
+            this.button1.Name = "button1";
+            this.button1.Size = new System.Drawing.Size(85, 23);
+            this.button1.TabIndex = 5;
+            this.button1.Text = "UDP Listen";
+            this.button1.UseVisualStyleBackColor = true;
+            this.button1.Click += new System.EventHandler(this.button1_Click);
+            // 
+            // button2
+            // 
+            this.button2.Location = new System.Drawing.Point(291, 204);
+            this.button2.Name = "button2";
+            this.button2.Size = new System.Drawing.Size(95, 23);
+            this.button2.TabIndex = 6;
+            this.button2.Text = "UDP Broadcast";
+            this.button2.UseVisualStyleBackColor = true;
+            this.button2.Click += new System.EventHandler(this.button2_Click);
+            // 
+            // lstudpmessage
+            // 
+            this.lstudpmessage.FormattingEnabled = true;
+            this.lstudpmessage.Location = new System.Drawing.Point(13, 233);
+            this.lstudpmessage.Name = "lstudpmessage";
+            this.lstudpmessage.Size = new System.Drawing.Size(625, 95);
+            this.lstudpmessage.TabIndex = 2;
+            // 
             // frmScratchToScratch
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(650, 248);
+            this.ClientSize = new System.Drawing.Size(650, 340);
+            this.Controls.Add(this.lstudpmessage);
+            this.Controls.Add(this.button2);
+            this.Controls.Add(this.button1);
+            this.Controls.Add(this.cmdscratchserver);
             this.Controls.Add(this.lnksytalorscratch);
             this.Controls.Add(this.cmdsend);
             this.Controls.Add(this.label1);
@@ -108,5 +154,9 @@ namespace scratchconnector
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.Button cmdsend;
         private System.Windows.Forms.LinkLabel lnksytalorscratch;
+        private System.Windows.Forms.Button cmdscratchserver;
+        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button button2;
+        private System.Windows.Forms.ListBox lstudpmessage;
     }
 }

@@ -82,7 +82,7 @@ namespace scratchconnector
         }
         private void ScratchShowUdpMessageBeginInvoke(string cmessage)
         {
-
+            lstudpmessage.Items.Add(cmessage);
         }
 
         private void button2_Click(object sender, EventArgs e)
