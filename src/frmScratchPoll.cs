@@ -95,7 +95,7 @@ namespace scratchconnector
 
         private void cmdserverconnect_Click(object sender, EventArgs e)
         {
-
+            ClientConnect(txtserver.Text);
         }
 
         private void cmdserverstart_Click(object sender, EventArgs e)
@@ -139,7 +139,7 @@ namespace scratchconnector
             {
                 osocket.EndConnect(iar);
                 _clientsocket = osocket;
-                osocket.BeginReceive(_clientdata, 0, _size, SocketFlags.None, new AsyncCallback(ClientReceive), osocket);
+                osocket.BeginReceive(_clientdata, 0, _size, SocketFlags.Peek, new AsyncCallback(ClientReceive), osocket);
                 ClientShowMessage("Client Connected.");
             }
             catch (Exception ex)
@@ -200,7 +200,7 @@ namespace scratchconnector
             {
                 osocket.EndConnect(iar);
                 _scratchsocket = osocket;
-                osocket.BeginReceive(_scratchdata, 0, _size, SocketFlags.None, new AsyncCallback(ScratchReceive), osocket);
+                osocket.BeginReceive(_scratchdata, 0, _size, SocketFlags.Peek, new AsyncCallback(ScratchReceive), osocket);
                 ScratchShowMessage("Scratch Connected.");
             }
             catch (Exception ex)
@@ -220,7 +220,7 @@ namespace scratchconnector
             ScratchShowMessage("<--:" + recv);
             if (_clientsocket != null)
                 ClientSend(recv);
-            osocket.BeginReceive(_scratchdata, 0, _size, SocketFlags.None, new AsyncCallback(ScratchReceive), osocket);
+            osocket.BeginReceive(_scratchdata, 0, _size, SocketFlags.Peek, new AsyncCallback(ScratchReceive), osocket);
         }
 
         private void ScratchSend(string cmessage)

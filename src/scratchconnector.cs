@@ -72,8 +72,8 @@ namespace scratchconnector
             Socket osocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
             IPEndPoint endpoint = new IPEndPoint(IPAddress.Parse(chost), nport);
 
-            osocket.BeginConnect(endpoint, new AsyncCallback(RemoteConnected), osocket);
             RemoteShowMessage("Remote Connecting...");
+            osocket.BeginConnect(endpoint, new AsyncCallback(RemoteConnected), osocket);
         }
         private static void RemoteConnected(IAsyncResult iar)
         {
@@ -83,7 +83,7 @@ namespace scratchconnector
                 osocket.EndConnect(iar);
                 _remotesocket = osocket;
 
-                osocket.BeginReceive(_remotedata, 0, _size, 0, new AsyncCallback(RemoteReceive), osocket);
+                osocket.BeginReceive(_remotedata, 0, _size, SocketFlags.Peek, new AsyncCallback(RemoteReceive), osocket);
                 RemoteShowMessage("Remote Connected.");
                 OnRemoteConnectionStateChanged();
             }
@@ -111,7 +111,7 @@ namespace scratchconnector
             {
                 scratchconnector.ScratchConnector.ScratchSend(cmessage);
             }
-            remote.BeginReceive(_remotedata, 0, _size, 0, new AsyncCallback(RemoteReceive), remote);
+            remote.BeginReceive(_remotedata, 0, _size, SocketFlags.Peek, new AsyncCallback(RemoteReceive), remote);
         }
         public static void RemoteSend(string cmessage)
         {
@@ -209,8 +209,8 @@ namespace scratchconnector
             Socket osocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
             IPEndPoint endpoint = new IPEndPoint(IPAddress.Parse(chost), nport);
 
-            osocket.BeginConnect(endpoint, new AsyncCallback(ScratchConnected), osocket);
             ScratchShowMessage("Connecting to Scratch...");
+            osocket.BeginConnect(endpoint, new AsyncCallback(ScratchConnected), osocket);
         }
         private static void ScratchConnected(IAsyncResult iar)
         {
@@ -220,7 +220,7 @@ namespace scratchconnector
                 osocket.EndConnect(iar);
                 _scratchsocket = osocket;
 
-                osocket.BeginReceive(_scratchdata, 0, _size, 0, new AsyncCallback(ScratchReceive), osocket);
+                osocket.BeginReceive(_scratchdata, 0, _size, SocketFlags.Peek, new AsyncCallback(ScratchReceive), osocket);
                 ScratchShowMessage("Scratch Connected.");
                 OnScratchConnectionStateChanged();
             }
@@ -255,7 +255,7 @@ namespace scratchconnector
             {
                 scratchconnector.ScratchConnector.RemoteSend(cmessage);
             }
-            socket.BeginReceive(_scratchdata, 0, _size, 0, new AsyncCallback(ScratchReceive), socket);
+            socket.BeginReceive(_scratchdata, 0, _size, SocketFlags.Peek, new AsyncCallback(ScratchReceive), socket);
         }
         public static void ScratchSend(string cmessage)
         {
@@ -365,7 +365,7 @@ namespace scratchconnector
                 byte[] bytechunk = new byte[4];
                 int nrecv = osocket.Receive(bytechunk);
                 int nmessage = (bytechunk[0] << 24) | (bytechunk[1] << 16) | (bytechunk[2] << 8) | bytechunk[3]; // network byte order
-                if (nmessage < 0)
+                if (nrecv == 0 || nmessage < 0)
                 {
                     return null;
                 }

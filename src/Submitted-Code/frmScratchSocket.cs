@@ -72,6 +72,7 @@ namespace scratchconnector
             // convert the int to 4 bytes
             byte[] bytedatalength = new byte[4];
             bytedatalength = BitConverter.GetBytes(indatalength);
+            Array.Reverse(bytedatalength); // turn hton
             // convert the message to bytes
             byte[] bytedatamessage = System.Text.Encoding.ASCII.GetBytes(cmessage);
 

@@ -37,7 +37,7 @@ namespace scratchconnector
                     ScratchConnector.RemoteSend (schunk);
                 else
                     ScratchConnector.ScratchSend(schunk);
-                sscratchtext = sscratchtext.Substring (nbreak+2);
+                sscratchtext = sscratchtext.Substring (nbreak+System.Environment.NewLine.Length);
             }
         }
     }

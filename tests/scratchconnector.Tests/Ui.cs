@@ -131,6 +131,7 @@ namespace scratchconnector.Tests
                 {
                     _socket = _listener.AcceptSocket();
                     _socket.ReceiveTimeout = 10000;
+                    _listener.Stop(); // one connection, as Scratch takes
                 }
                 return _socket;
             }
@@ -139,8 +140,10 @@ namespace scratchconnector.Tests
         public void Send(string cmessage)
         {
             byte[] amessage = Encoding.ASCII.GetBytes(cmessage);
-            Socket.Send(BitConverter.GetBytes(IPAddress.HostToNetworkOrder(amessage.Length)));
-            Socket.Send(amessage);
+            byte[] aframe = new byte[4 + amessage.Length];
+            BitConverter.GetBytes(IPAddress.HostToNetworkOrder(amessage.Length)).CopyTo(aframe, 0);
+            amessage.CopyTo(aframe, 4);
+            Socket.Send(aframe); // one frame, one write, as Scratch sends it
         }
 
         public string Receive()
