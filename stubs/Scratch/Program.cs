@@ -37,15 +37,16 @@ namespace scratchstandin
             while ((cline = Console.ReadLine()) != null)
             {
                 byte[] amessage = Encoding.ASCII.GetBytes(cline);
-                byte[] alength = BitConverter.GetBytes(IPAddress.HostToNetworkOrder(amessage.Length));
+                byte[] aframe = new byte[4 + amessage.Length];
+                BitConverter.GetBytes(IPAddress.HostToNetworkOrder(amessage.Length)).CopyTo(aframe, 0);
+                amessage.CopyTo(aframe, 4);
                 Socket osocket = _osocket;
                 if (osocket == null)
                 {
                     Console.WriteLine("Not connected.");
                     continue;
                 }
-                osocket.Send(alength);
-                osocket.Send(amessage);
+                osocket.Send(aframe); // one frame, one write
             }
         }
 
