@@ -17,7 +17,7 @@ namespace scratchconnector.Tests
             Ui.SetText(_form, "txtclienturl", oremote.Address);
             Ui.Click(_form, "cmdclientconnect");
             Ui.WaitForText(_form, "lblremoteshowmessage", "Remote Connected.");
-            Ui.WaitFor(() => Ui.Find<CheckBox>(_form, "chkscratchconnected").Checked && Ui.Find<CheckBox>(_form, "chkremoteconnected").Checked, "both boxes ticked");
+            Ui.WaitFor(() => Ui.Find<CheckBox>(_form, "chkscratchconnected").Checked && Ui.Find<CheckBox>(_form, "chkremoteconnected").Checked, () => "both boxes ticked");
         }
 
         private void Close(ScratchPeer oscratch, ScratchPeer oremote)
@@ -26,7 +26,7 @@ namespace scratchconnector.Tests
             Ui.WaitForText(_form, "lblmessage", "Connection terminated.");
             oremote.Dispose();
             Ui.WaitForText(_form, "lblremoteshowmessage", "Connection terminated.");
-            Ui.WaitFor(() => !Ui.Find<CheckBox>(_form, "chkscratchconnected").Checked && !Ui.Find<CheckBox>(_form, "chkremoteconnected").Checked, "both boxes cleared");
+            Ui.WaitFor(() => !Ui.Find<CheckBox>(_form, "chkscratchconnected").Checked && !Ui.Find<CheckBox>(_form, "chkremoteconnected").Checked, () => "both boxes cleared");
         }
 
         [Fact]

@@ -73,12 +73,16 @@ namespace scratchconnector.Tests
             Do(() => ocontrol.Text = ctext);
         }
 
-        public static void WaitFor(Func<bool> ocondition, string cwhat)
+        // cwhat is read at the time-out, so that it can tell what the window shows then.
+        public static void WaitFor(Func<bool> ocondition, Func<string> cwhat)
         {
             DateTime ountil = DateTime.Now.AddSeconds(10);
             while (!Get(ocondition))
             {
-                Assert.True(DateTime.Now < ountil, "Timed out waiting for " + cwhat);
+                if (DateTime.Now > ountil)
+                {
+                    Assert.Fail("Timed out waiting for " + cwhat());
+                }
                 Thread.Sleep(20);
             }
         }
@@ -86,13 +90,13 @@ namespace scratchconnector.Tests
         public static void WaitForText(Control oparent, string cname, string ctext)
         {
             Control ocontrol = Find<Control>(oparent, cname);
-            WaitFor(() => ocontrol.Text == ctext, cname + " = " + ctext + " (is " + Get(() => ocontrol.Text) + ")");
+            WaitFor(() => ocontrol.Text == ctext, () => cname + " = " + ctext + " (is " + Get(() => ocontrol.Text) + ")");
         }
 
         public static void WaitForItem(Control oparent, string cname, string citem)
         {
             ListBox olist = Find<ListBox>(oparent, cname);
-            WaitFor(() => olist.Items.Contains(citem), cname + " to list " + citem);
+            WaitFor(() => olist.Items.Contains(citem), () => cname + " to list " + citem);
         }
     }
 
