@@ -33,7 +33,8 @@ namespace scratchconnector
             int nport = 0;
             if (Int32.TryParse(txtserverport.Text, out nport) == true)
             {
-                _scratchserver = new ScratchServer(nport);
+                if (_scratchserver == null)
+                    _scratchserver = new ScratchServer(nport);
                 // Create server and start listening for incoming requests on a specified port
                 ShowMessageDelegate odelegate = new ShowMessageDelegate(ShowMessage);
                 _scratchserver.SetShowMessage(odelegate);

@@ -19,6 +19,8 @@ namespace scratchconnector.Tests
                 Ui.WaitForItem(oform, "lstscratchservershowmessage", "sensor-update \"x\" 5");
             }
             Ui.WaitForItem(oform, "lstscratchservershowmessage", "Disconnected from client.");
+            Ui.Click(oform, "cmdscratchserverstart");
+            Ui.WaitForItem(oform, "lstscratchservershowmessage", "Server already started.");
         }
     }
 }
