@@ -45,6 +45,7 @@ namespace scratchconnector
         public static void StartUdpListen()
         {
             Thread othread = new Thread(StartUdpListenThread);
+            othread.IsBackground = true; // ends with the program
             othread.Start(_port);
         }
 

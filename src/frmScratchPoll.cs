@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Data;
 using System.Text;
 using System.Windows.Forms;
@@ -21,6 +22,7 @@ namespace scratchconnector
         Socket _scratchsocket;
         Socket _serversocket;
         Socket _clientsocket;
+        ArrayList _serverclientsockets = new ArrayList(); // the server's clients, held so that no collection closes them
 
         public frmScratchPoll()
         {
@@ -127,8 +129,7 @@ namespace scratchconnector
                 return;
             }
             Socket osocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
-            IPEndPoint oipendpoint = new IPEndPoint(IPAddress.Parse(serverip), nport);
-            osocket.BeginConnect(oipendpoint, new AsyncCallback(ClientConnected), osocket);
+            osocket.BeginConnect(serverip, nport, new AsyncCallback(ClientConnected), osocket);
             ClientShowMessage("Client Connecting...");
         }
 
@@ -151,8 +152,17 @@ namespace scratchconnector
         private void ClientReceive(IAsyncResult iar)
         {
             Socket osocket = (Socket)iar.AsyncState;
+            osocket.EndReceive(iar);
             string recv = SocketReceive(osocket);
+            if (recv == null)
+            {
+                ClientShowMessage("Client Disconnected.");
+                osocket.Close();
+                _clientsocket = null;
+                return;
+            }
             ClientShowMessage("<" + recv);
+            osocket.BeginReceive(_clientdata, 0, _size, SocketFlags.Peek, new AsyncCallback(ClientReceive), osocket);
         }
 
         private void ClientSend(string cmessage)
@@ -216,7 +226,15 @@ namespace scratchconnector
         private void ScratchReceive(IAsyncResult iar)
         {
             Socket osocket = (Socket)iar.AsyncState;
+            osocket.EndReceive(iar);
             string recv = SocketReceive(osocket);
+            if (recv == null)
+            {
+                ScratchShowMessage("Scratch Disconnected.");
+                osocket.Close();
+                _scratchsocket = null;
+                return;
+            }
             ScratchShowMessage("<--:" + recv);
             if (_clientsocket != null)
                 ClientSend(recv);
@@ -255,8 +273,17 @@ namespace scratchconnector
         {
             Socket osocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
             IPEndPoint oipendpoint = new IPEndPoint(IPAddress.Any, nserverport);
-            osocket.Bind(oipendpoint);
-            osocket.Listen(2);
+            try
+            {
+                osocket.Bind(oipendpoint);
+                osocket.Listen(2);
+            }
+            catch (SocketException ex)
+            {
+                osocket.Close();
+                ServerShowMessage("Error - Server not started." + ex.Message);
+                return;
+            }
             ServerShowMessage(string.Format("Server started on port {0}.", nserverport));
             osocket.BeginAccept(new AsyncCallback(ServerConnect), osocket);
             ServerShowMessage("Waiting for client...");
@@ -267,6 +294,7 @@ namespace scratchconnector
         {
             Socket osocket = (Socket)iar.AsyncState;
             Socket oclientsocket = osocket.EndAccept(iar);
+            _serverclientsockets.Add(oclientsocket);
             ServerShowMessage(string.Format("Connected to - {0}.", oclientsocket.RemoteEndPoint.ToString()));
             string cwelcome = "Welcome to the Fabrikam Scratch Connector";
             SocketSend(oclientsocket, cwelcome);
@@ -290,11 +318,12 @@ namespace scratchconnector
         {
             string recv = "";
             byte[] data = new byte[4];
-            int n = osocket.Receive(data);
-
-            int arg = Convert.ToInt32(data[3]);
+            int n = ScratchConnector.SocketReceiveAll(osocket, data);
+            if (n == 0)
+                return null;
+            int arg = (data[0] << 24) | (data[1] << 16) | (data[2] << 8) | data[3]; // network byte order
             byte[] data2 = new byte[arg];
-            n = osocket.Receive(data2);
+            n = ScratchConnector.SocketReceiveAll(osocket, data2);
             recv = Encoding.ASCII.GetString(data2, 0, n);
             return recv;
         }
@@ -303,8 +332,7 @@ namespace scratchconnector
         {
             byte[] data = new byte[4];
             data = BitConverter.GetBytes(cmessage.Length);
-            data[3] = data[0];
-            data[0] = data[1];
+            Array.Reverse(data); // turn hton
             osocket.Send(data);
             byte[] data2 = Encoding.ASCII.GetBytes(cmessage);
             osocket.Send(data2);
@@ -316,8 +344,7 @@ namespace scratchconnector
             byte[] amessage = Encoding.ASCII.GetBytes(cmessage);
             byte[] data = new byte[4];
             data = BitConverter.GetBytes(cmessage.Length);
-            data[3] = data[0];
-            data[0] = data[1];
+            Array.Reverse(data); // turn hton
 
             byte[] sendbytes = new byte[amessage.Length + 4];
             int index = 0;

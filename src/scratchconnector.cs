@@ -70,10 +70,9 @@ namespace scratchconnector
 
             // Create a new socket
             Socket osocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
-            IPEndPoint endpoint = new IPEndPoint(IPAddress.Parse(chost), nport);
 
             RemoteShowMessage("Remote Connecting...");
-            osocket.BeginConnect(endpoint, new AsyncCallback(RemoteConnected), osocket);
+            osocket.BeginConnect(chost, nport, new AsyncCallback(RemoteConnected), osocket);
         }
         private static void RemoteConnected(IAsyncResult iar)
         {
@@ -207,10 +206,9 @@ namespace scratchconnector
 
             // Create a new socket
             Socket osocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
-            IPEndPoint endpoint = new IPEndPoint(IPAddress.Parse(chost), nport);
 
             ScratchShowMessage("Connecting to Scratch...");
-            osocket.BeginConnect(endpoint, new AsyncCallback(ScratchConnected), osocket);
+            osocket.BeginConnect(chost, nport, new AsyncCallback(ScratchConnected), osocket);
         }
         private static void ScratchConnected(IAsyncResult iar)
         {
@@ -363,16 +361,15 @@ namespace scratchconnector
             try
             {
                 byte[] bytechunk = new byte[4];
-                int nrecv = osocket.Receive(bytechunk);
+                int nrecv = SocketReceiveAll(osocket, bytechunk);
                 int nmessage = (bytechunk[0] << 24) | (bytechunk[1] << 16) | (bytechunk[2] << 8) | bytechunk[3]; // network byte order
                 if (nrecv == 0 || nmessage < 0)
                 {
                     return null;
                 }
-                // a single Receive returns no more than the socket has buffered
-                int nbuffer = Math.Min(nmessage, Math.Max(osocket.Available, osocket.ReceiveBufferSize));
-                byte[] arrayraw = new byte[nbuffer];
-                nrecv = osocket.Receive(arrayraw);
+                // a single Receive returns no more than the socket has buffered: receive until the whole message is in
+                byte[] arrayraw = new byte[nmessage];
+                nrecv = SocketReceiveAll(osocket, arrayraw);
                 cmessage = Encoding.ASCII.GetString(arrayraw, 0, nrecv);
             }
             catch (Exception)
@@ -385,6 +382,18 @@ namespace scratchconnector
             }
             return cmessage;
         }//SocketReceive
+        // Receives until arraydata is full or the connection closes; returns the number of bytes received
+        public static int SocketReceiveAll(Socket osocket, byte[] arraydata)
+        {
+            int nrecv = 0;
+            int nread = 1;
+            while (nread > 0 && nrecv < arraydata.Length)
+            {
+                nread = osocket.Receive(arraydata, nrecv, arraydata.Length - nrecv, SocketFlags.None);
+                nrecv += nread;
+            }
+            return nrecv;
+        }
         public static void SocketSend(Socket osocket, string cmessage)
         {
             byte[] size = new byte[4];

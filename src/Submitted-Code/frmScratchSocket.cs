@@ -13,6 +13,7 @@ namespace scratchconnector
         private Socket _clientsocket;
         private byte[] _data = new byte[1024];
         private int _size = 1024;
+        private bool _receiving = false; // set when the receive loop is fired off at connect; the loop runs until Scratch disconnects
         public frmScratchSocket()
         {
             InitializeComponent();
@@ -43,8 +44,17 @@ namespace scratchconnector
         private void  ScratchConnected(IAsyncResult iar)
         {
             _clientsocket = (Socket)iar.AsyncState;
-            _clientsocket.EndConnect(iar);
-            _clientsocket.BeginReceive(_data, 0, _size, SocketFlags.None, new AsyncCallback(ScratchReceiveData), _clientsocket);
+            try
+            {
+                _clientsocket.EndConnect(iar);
+            }
+            catch (SocketException oerror)
+            {
+                ShowMessage("Error - Scratch not Connected." + oerror.Message);
+                return;
+            }
+            _receiving = true;
+            _clientsocket.BeginReceive(_data, 0, _size, SocketFlags.Peek, new AsyncCallback(ScratchReceiveData), _clientsocket);
             ShowMessage(String.Format("Connected to: " + _clientsocket.RemoteEndPoint.ToString()));
         }
 
@@ -61,13 +71,19 @@ namespace scratchconnector
             // We read in the message - 
             // Clip out the first four bytes
             int ndata = soscratch.EndReceive(iar);
-            string smessagereceived = System.Text.Encoding.ASCII.GetString(_data, 0, ndata);
-            if (smessagereceived.Length >= 4)
-                smessagereceived = smessagereceived.Substring(4);
+            string smessagereceived = ScratchConnector.SocketReceive(soscratch);
+            if (smessagereceived == null)
+            {
+                ScratchDisconnect();
+                return;
+            }
             ShowMessage(smessagereceived);
+            soscratch.BeginReceive(_data, 0, _size, SocketFlags.Peek, new AsyncCallback(ScratchReceiveData), soscratch);
         }
         private void ScratchSendData(string cmessage)
         {
+            if (_clientsocket == null || !_clientsocket.Connected)
+                return;
             int indatalength = cmessage.Length;
             // convert the int to 4 bytes
             byte[] bytedatalength = new byte[4];
@@ -103,8 +119,9 @@ namespace scratchconnector
         {
             Socket ooclientsocketscratch = (Socket)iar.AsyncState;
             ooclientsocketscratch.EndSend(iar);
-            // Fire off the data receive loop
-            _clientsocket.BeginReceive(_data, 0, _size, SocketFlags.None, new AsyncCallback(ScratchReceiveData), _clientsocket);
+            // Fire off the data receive loop, unless it runs
+            if (!_receiving)
+                _clientsocket.BeginReceive(_data, 0, _size, SocketFlags.Peek, new AsyncCallback(ScratchReceiveData), _clientsocket);
 
             ShowMessage("Data Sent");
         }

@@ -32,8 +32,17 @@ namespace scratchconnector
 
             Socket serversocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
             IPEndPoint serveripendpoint = new IPEndPoint(IPAddress.Any, nport);
-            serversocket.Bind(serveripendpoint);
-            serversocket.Listen(2);
+            try
+            {
+                serversocket.Bind(serveripendpoint);
+                serversocket.Listen(2);
+            }
+            catch (SocketException oerror)
+            {
+                serversocket.Close();
+                ShowMessage("Error - Server not started." + oerror.Message);
+                return;
+            }
             ShowMessage(String.Format("Server started on port {0}.",nport));
             serversocket.BeginAccept(new AsyncCallback(ServerConnect), serversocket);
 
@@ -67,6 +76,7 @@ namespace scratchconnector
             // Run the process on a per thread basis
             Thread wthread;
             wthread = new Thread(new ParameterizedThreadStart(ProcessSocket));
+            wthread.IsBackground = true; // ends with the program
             wthread.Start(osocket);
         }
 

@@ -9,12 +9,12 @@ namespace scratchconnector.Tests
     {
         private frmScratchToScratch _form = Ui.Main;
 
-        private void Connect(ScratchPeer oscratch, ScratchPeer oremote)
+        private void Connect(ScratchPeer oscratch, ScratchPeer oremote, string chost = "127.0.0.1")
         {
-            Ui.SetText(_form, "txtscratchaddress", oscratch.Address);
+            Ui.SetText(_form, "txtscratchaddress", chost + ":" + oscratch.Port);
             Ui.Click(_form, "cmdconnectscratch");
             Ui.WaitForText(_form, "lblmessage", "Scratch Connected.");
-            Ui.SetText(_form, "txtclienturl", oremote.Address);
+            Ui.SetText(_form, "txtclienturl", chost + ":" + oremote.Port);
             Ui.Click(_form, "cmdclientconnect");
             Ui.WaitForText(_form, "lblremoteshowmessage", "Remote Connected.");
             Ui.WaitFor(() => Ui.Find<CheckBox>(_form, "chkscratchconnected").Checked && Ui.Find<CheckBox>(_form, "chkremoteconnected").Checked, () => "both boxes ticked");
@@ -35,11 +35,11 @@ namespace scratchconnector.Tests
             using (ScratchPeer oscratch = new ScratchPeer(0))
             using (ScratchPeer oremote = new ScratchPeer(0))
             {
-                Connect(oscratch, oremote);
+                Connect(oscratch, oremote, "localhost");
 
                 oscratch.Send("broadcast \"one\"");
-                oscratch.Send("sensor-update \"x\" 5");
-                oscratch.Send("broadcast \"three\"");
+                oscratch.Send("sensor-update \"x\" 5", 2);
+                oscratch.Send("broadcast \"three\"", 10);
                 Assert.Equal("broadcast \"one\"", oremote.Receive());
                 Assert.Equal("sensor-update \"x\" 5", oremote.Receive());
                 Assert.Equal("broadcast \"three\"", oremote.Receive());

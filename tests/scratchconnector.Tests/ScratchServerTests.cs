@@ -21,6 +21,10 @@ namespace scratchconnector.Tests
             Ui.WaitForItem(oform, "lstscratchservershowmessage", "Disconnected from client.");
             Ui.Click(oform, "cmdscratchserverstart");
             Ui.WaitForItem(oform, "lstscratchservershowmessage", "Server already started.");
+
+            frmScratchServer osecond = Ui.Show(new frmScratchServer());
+            Ui.Click(osecond, "cmdscratchserverstart"); // the port is in use
+            Ui.WaitForItemStartingWith(osecond, "lstscratchservershowmessage", "Error - Server not started.");
         }
     }
 }

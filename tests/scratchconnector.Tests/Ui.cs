@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -98,6 +99,12 @@ namespace scratchconnector.Tests
             ListBox olist = Find<ListBox>(oparent, cname);
             WaitFor(() => olist.Items.Contains(citem), () => cname + " to list " + citem);
         }
+
+        public static void WaitForItemStartingWith(Control oparent, string cname, string cstart)
+        {
+            ListBox olist = Find<ListBox>(oparent, cname);
+            WaitFor(() => olist.Items.Cast<string>().Any(c => c.StartsWith(cstart)), () => cname + " to list " + cstart + "…");
+        }
     }
 
     // A TCP peer that frames as Scratch does: a 4-byte big-endian length, then ASCII.
@@ -122,9 +129,14 @@ namespace scratchconnector.Tests
             _socket.ReceiveTimeout = 10000;
         }
 
+        public int Port
+        {
+            get { return ((IPEndPoint)_listener.LocalEndpoint).Port; }
+        }
+
         public string Address
         {
-            get { return "127.0.0.1:" + ((IPEndPoint)_listener.LocalEndpoint).Port; }
+            get { return "127.0.0.1:" + Port; }
         }
 
         private Socket Socket
@@ -141,13 +153,19 @@ namespace scratchconnector.Tests
             }
         }
 
-        public void Send(string cmessage)
+        // One frame, one write, as Scratch sends it; with nsplit, its first nsplit bytes come a moment before the rest.
+        public void Send(string cmessage, int nsplit = 0)
         {
             byte[] amessage = Encoding.ASCII.GetBytes(cmessage);
             byte[] aframe = new byte[4 + amessage.Length];
             BitConverter.GetBytes(IPAddress.HostToNetworkOrder(amessage.Length)).CopyTo(aframe, 0);
             amessage.CopyTo(aframe, 4);
-            Socket.Send(aframe); // one frame, one write, as Scratch sends it
+            if (nsplit > 0)
+            {
+                Socket.Send(aframe, nsplit, SocketFlags.None);
+                Thread.Sleep(200);
+            }
+            Socket.Send(aframe, nsplit, aframe.Length - nsplit, SocketFlags.None);
         }
 
         public string Receive()
