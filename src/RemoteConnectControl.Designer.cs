@@ -104,7 +104,7 @@ namespace scratchconnector
             this.Controls.Add(this.txtclienturl);
             this.Name = "RemoteConnectControl";
             this.Size = new System.Drawing.Size(313, 116);
-            this.Load += new System.EventHandler(this.ClientConnectControl_Load);
+            this.Load += new System.EventHandler(this.RemoteConnectControl_Load);
             this.ResumeLayout(false);
             this.PerformLayout();
 

@@ -38,7 +38,7 @@ namespace scratchconnector
             lblremoteshowmessagereceived.Text = cmessage;
         }//Show Message
 
-        private void ClientConnectControl_Load(object sender, EventArgs e)
+        private void RemoteConnectControl_Load(object sender, EventArgs e)
         {
             ShowMessage(_sendprefix);
             ShowMessageReceived(_receiveprefix);

@@ -137,10 +137,10 @@ namespace scratchconnector
 
         public void ShowMessageReceived(string message)
         {
-            this.BeginInvoke(new ShowMessageDelegate(ScratchShowMessageRecievedBeginInvoke), message);
+            this.BeginInvoke(new ShowMessageDelegate(ScratchShowMessageReceivedBeginInvoke), message);
         }
 
-        private void ScratchShowMessageRecievedBeginInvoke(string cmessage)
+        private void ScratchShowMessageReceivedBeginInvoke(string cmessage)
         {
             lblmessagereceived.Text = cmessage;
         }

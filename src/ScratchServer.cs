@@ -55,16 +55,16 @@ namespace scratchconnector
         private void ServerConnect(IAsyncResult iar)
         {
             Socket serversocket = (Socket)iar.AsyncState;
-            Socket oSocket = serversocket.EndAccept(iar);
+            Socket osocket = serversocket.EndAccept(iar);
 
-            ShowMessage(String.Format("Connected to - {0}.",oSocket.RemoteEndPoint.ToString()));
+            ShowMessage(String.Format("Connected to - {0}.",osocket.RemoteEndPoint.ToString()));
             string smessage = "Welcome to the sytalor Scratch Server";
-            ScratchConnector.SocketSend(oSocket, smessage);
+            ScratchConnector.SocketSend(osocket, smessage);
             ShowMessage(">" + smessage);
 
-            _clientsocketlist.Add(oSocket);
+            _clientsocketlist.Add(osocket);
 
-            Process(oSocket);
+            Process(osocket);
 
             // BeginAccept next client
             serversocket.BeginAccept(new AsyncCallback(ServerConnect), serversocket);

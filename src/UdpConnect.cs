@@ -16,30 +16,30 @@ namespace scratchconnector
         public static void StartUdpBroadcast()
         {
             int n;
-            int nPort = _port;
-            IPEndPoint oendpoint = new IPEndPoint(IPAddress.Parse("127.0.0.1"), nPort);
+            int nport = _port;
+            IPEndPoint oendpoint = new IPEndPoint(IPAddress.Parse("127.0.0.1"), nport);
             Socket osocket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
             int optiontimeoutrec = (int)osocket.GetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReceiveTimeout);
             osocket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReceiveTimeout, 3000);
             optiontimeoutrec = (int)osocket.GetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReceiveTimeout);
             string csendmessage = "Scratch Welcome from " + ScratchConnector.GetHostname();
             _clientdata = Encoding.ASCII.GetBytes(csendmessage);
-            string s = "";
+            string creply = "";
             n = AdvSndRcvData(osocket, _clientdata, oendpoint);
             if (n > 0)
             {
-                s = Encoding.ASCII.GetString(_clientdata, 0, n);
+                creply = Encoding.ASCII.GetString(_clientdata, 0, n);
 
-                ShowMessage(string.Format("Listener: message {0} - {1}", nPort, s));
+                ShowMessage(string.Format("Listener: message {0} - {1}", nport, creply));
             }
             else
             {
                 return;
             }
-            if (s.Length == 0)
+            if (creply.Length == 0)
                 ShowMessage("Nothing");
             else
-                ShowMessage(s);
+                ShowMessage(creply);
         }
 
         public static void StartUdpListen()
@@ -51,13 +51,13 @@ namespace scratchconnector
 
         public static void StartUdpListenThread(object oport)
         {
-            int nPort = Convert.ToInt32(oport);
+            int nport = Convert.ToInt32(oport);
             int n = 0;
             Byte[] adata = new byte[_datasize];
-            EndPoint oendpoint = new IPEndPoint(IPAddress.Any, nPort);
+            EndPoint oendpoint = new IPEndPoint(IPAddress.Any, nport);
             Socket osocket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
             osocket.Bind(oendpoint);
-            ShowMessage("Listening on port " + nPort + ".");
+            ShowMessage("Listening on port " + nport + ".");
             IPEndPoint orendpoint = new IPEndPoint(IPAddress.Any, 0);
             EndPoint oremoteendpoint = orendpoint;
             n = osocket.ReceiveFrom(adata, ref oremoteendpoint);

@@ -80,8 +80,8 @@ namespace scratchconnector
         {
             System.AppDomain.CurrentDomain.SetPrincipalPolicy(PrincipalPolicy.WindowsPrincipal);
             WindowsPrincipal principal = (WindowsPrincipal) Thread.CurrentPrincipal;
-            string oname = principal.Identity.Name;
-            return oname;
+            string cname = principal.Identity.Name;
+            return cname;
         }
 
         private void cmdscratchsend_Click(object sender, EventArgs e)
@@ -115,21 +115,21 @@ namespace scratchconnector
         {
             if (cserverurl.Length == 0)
                 return;
-            string serverip = cserverurl;
-            string sport = "";
+            string chost = cserverurl;
+            string cport = "";
             int nport = 0;
             if (cserverurl.IndexOf(":") > -1)
             {
-                serverip = cserverurl.Substring(0, cserverurl.IndexOf(":"));
-                sport = cserverurl.Substring(cserverurl.IndexOf(":") + 1);
+                chost = cserverurl.Substring(0, cserverurl.IndexOf(":"));
+                cport = cserverurl.Substring(cserverurl.IndexOf(":") + 1);
             }
-            if (int.TryParse(sport, out nport) == false)
+            if (int.TryParse(cport, out nport) == false)
             {
                 ClientShowMessage("Error with server url..");
                 return;
             }
             Socket osocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
-            osocket.BeginConnect(serverip, nport, new AsyncCallback(ClientConnected), osocket);
+            osocket.BeginConnect(chost, nport, new AsyncCallback(ClientConnected), osocket);
             ClientShowMessage("Client Connecting...");
         }
 
@@ -184,8 +184,8 @@ namespace scratchconnector
 
         private void ClientShowMessage(string message)
         {
-            ShowMessageDelegate csmdelegate = new ShowMessageDelegate(ClientShowMessageBeginInvoke);
-            BeginInvoke(csmdelegate, message);
+            ShowMessageDelegate odelegate = new ShowMessageDelegate(ClientShowMessageBeginInvoke);
+            BeginInvoke(odelegate, message);
         }
 
         private void ClientShowMessageBeginInvoke(string message)
@@ -260,8 +260,8 @@ namespace scratchconnector
 
         private void ScratchShowMessage(string message)
         {
-            ShowMessageDelegate smdelegate = new ShowMessageDelegate(ScratchShowMessageBeginInvoke);
-            BeginInvoke(smdelegate, message);
+            ShowMessageDelegate odelegate = new ShowMessageDelegate(ScratchShowMessageBeginInvoke);
+            BeginInvoke(odelegate, message);
         }
 
         private void ScratchShowMessageBeginInvoke(string cmessage)
@@ -305,8 +305,8 @@ namespace scratchconnector
 
         private void ServerShowMessage(string message)
         {
-            ShowMessageDelegate oslgdelegate = new ShowMessageDelegate(ServerShowMessageBeginInvoke);
-            BeginInvoke(oslgdelegate, message);
+            ShowMessageDelegate odelegate = new ShowMessageDelegate(ServerShowMessageBeginInvoke);
+            BeginInvoke(odelegate, message);
         }
 
         private void ServerShowMessageBeginInvoke(string message)
@@ -321,10 +321,10 @@ namespace scratchconnector
             int n = ScratchConnector.SocketReceiveAll(osocket, data);
             if (n == 0)
                 return null;
-            int arg = (data[0] << 24) | (data[1] << 16) | (data[2] << 8) | data[3]; // network byte order
-            byte[] data2 = new byte[arg];
-            n = ScratchConnector.SocketReceiveAll(osocket, data2);
-            recv = Encoding.ASCII.GetString(data2, 0, n);
+            int nmessage = (data[0] << 24) | (data[1] << 16) | (data[2] << 8) | data[3]; // network byte order
+            byte[] amessage = new byte[nmessage];
+            n = ScratchConnector.SocketReceiveAll(osocket, amessage);
+            recv = Encoding.ASCII.GetString(amessage, 0, n);
             return recv;
         }
 
@@ -334,8 +334,8 @@ namespace scratchconnector
             data = BitConverter.GetBytes(cmessage.Length);
             Array.Reverse(data); // turn hton
             osocket.Send(data);
-            byte[] data2 = Encoding.ASCII.GetBytes(cmessage);
-            osocket.Send(data2);
+            byte[] amessage = Encoding.ASCII.GetBytes(cmessage);
+            osocket.Send(amessage);
         }
 
         private byte[] GetSendBytes(string cmessage)
@@ -352,10 +352,10 @@ namespace scratchconnector
             {
                 sendbytes[index] = data[index];
             }
-            int max = data.Length;
+            int nstart = data.Length;
             for (int n = 0; n < amessage.Length; n++)
             {
-                sendbytes[max + n] = amessage[n];
+                sendbytes[nstart + n] = amessage[n];
             }
             return sendbytes;
 

@@ -67,35 +67,35 @@ namespace scratchconnector
 
         private void ScratchReceiveData (IAsyncResult iar)
         {
-            Socket soscratch = (Socket) iar.AsyncState;
+            Socket osocketscratch = (Socket) iar.AsyncState;
             // We read in the message - 
             // Clip out the first four bytes
-            int ndata = soscratch.EndReceive(iar);
-            string smessagereceived = ScratchConnector.SocketReceive(soscratch);
+            int ndata = osocketscratch.EndReceive(iar);
+            string smessagereceived = ScratchConnector.SocketReceive(osocketscratch);
             if (smessagereceived == null)
             {
                 ScratchDisconnect();
                 return;
             }
             ShowMessage(smessagereceived);
-            soscratch.BeginReceive(_data, 0, _size, SocketFlags.Peek, new AsyncCallback(ScratchReceiveData), soscratch);
+            osocketscratch.BeginReceive(_data, 0, _size, SocketFlags.Peek, new AsyncCallback(ScratchReceiveData), osocketscratch);
         }
         private void ScratchSendData(string cmessage)
         {
             if (_clientsocket == null || !_clientsocket.Connected)
                 return;
-            int indatalength = cmessage.Length;
+            int ndatalength = cmessage.Length;
             // convert the int to 4 bytes
             byte[] bytedatalength = new byte[4];
-            bytedatalength = BitConverter.GetBytes(indatalength);
+            bytedatalength = BitConverter.GetBytes(ndatalength);
             Array.Reverse(bytedatalength); // turn hton
             // convert the message to bytes
             byte[] bytedatamessage = System.Text.Encoding.ASCII.GetBytes(cmessage);
 
-            int bytedatamessagelength = bytedatalength.Length + bytedatamessage.Length;
+            int nfullmessagelength = bytedatalength.Length + bytedatamessage.Length;
             // Inefficient append code
-            byte[] fullmessage = new byte[bytedatamessagelength];
-            for (int i = 0; i < bytedatamessagelength; i++)
+            byte[] fullmessage = new byte[nfullmessagelength];
+            for (int i = 0; i < nfullmessagelength; i++)
             {
                 if (i < 4)
                 {
@@ -117,8 +117,8 @@ namespace scratchconnector
         }
         private void ScratchSendDataCallback(IAsyncResult iar)
         {
-            Socket ooclientsocketscratch = (Socket)iar.AsyncState;
-            ooclientsocketscratch.EndSend(iar);
+            Socket osocketscratch = (Socket)iar.AsyncState;
+            osocketscratch.EndSend(iar);
             // Fire off the data receive loop, unless it runs
             if (!_receiving)
                 _clientsocket.BeginReceive(_data, 0, _size, SocketFlags.Peek, new AsyncCallback(ScratchReceiveData), _clientsocket);

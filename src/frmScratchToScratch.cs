@@ -47,7 +47,7 @@ namespace scratchconnector
 
             // Setup scratch connector
             ScratchConnector.SetScratchShowMessageDelegate(scratchConnectionControl1.ShowMessage);
-            ScratchConnector.SetScratchShowMessageReceievedDelegate(scratchConnectionControl1.ShowMessageReceived);
+            ScratchConnector.SetScratchShowMessageReceivedDelegate(scratchConnectionControl1.ShowMessageReceived);
 
             ScratchConnector.SetRemoteShowMessageReceivedDelegate(clientConnectControl1.ShowMessageReceived);
         }

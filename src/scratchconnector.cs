@@ -172,12 +172,12 @@ namespace scratchconnector
                     olist.Add(caddress);
                 }
             }
-            string[] ireturn = new string[olist.Count];
+            string[] careturn = new string[olist.Count];
             for (int nloop = 0; nloop < olist.Count; nloop++)
             {
-                ireturn[nloop] = (string) olist[nloop];
+                careturn[nloop] = (string) olist[nloop];
             }
-            return ireturn;
+            return careturn;
         }
         public static string GetWindowsUser()
         {
@@ -341,7 +341,7 @@ namespace scratchconnector
         {
             _scratchshowmessagedelegate = sdelegate;
         }
-        public static void SetScratchShowMessageReceievedDelegate(scratchconnector.ScratchConnector.ShowMessageDelegate sdelegate)
+        public static void SetScratchShowMessageReceivedDelegate(scratchconnector.ScratchConnector.ShowMessageDelegate sdelegate)
         {
             _scratchshowmessagereceiveddelegate = sdelegate;
         }
