@@ -74,8 +74,7 @@ namespace scratchconnector
         private void Process(Socket osocket)
         {
             // Run the process on a per thread basis
-            Thread wthread;
-            wthread = new Thread(new ParameterizedThreadStart(ProcessSocket));
+            Thread wthread = new Thread(new ParameterizedThreadStart(ProcessSocket));
             wthread.IsBackground = true; // ends with the program
             wthread.Start(osocket);
         }

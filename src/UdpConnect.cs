@@ -19,9 +19,7 @@ namespace scratchconnector
             int nport = _port;
             IPEndPoint oendpoint = new IPEndPoint(IPAddress.Parse("127.0.0.1"), nport);
             Socket osocket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
-            int optiontimeoutrec = (int)osocket.GetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReceiveTimeout);
             osocket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReceiveTimeout, 3000);
-            optiontimeoutrec = (int)osocket.GetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReceiveTimeout);
             string csendmessage = "Scratch Welcome from " + ScratchConnector.GetHostname();
             _clientdata = Encoding.ASCII.GetBytes(csendmessage);
             string creply = "";
@@ -105,11 +103,11 @@ namespace scratchconnector
                 }
                 catch (SocketException ex)
                 {
-                    if (ex.ErrorCode == 10054)
+                    if (ex.SocketErrorCode == SocketError.ConnectionReset)
                     {
                         n = 0;
                     }
-                    else if (ex.ErrorCode == 10040)
+                    else if (ex.SocketErrorCode == SocketError.MessageSize)
                     {
                         _datasize = _datasize + 10;
                         n = 0;

@@ -80,14 +80,12 @@ namespace scratchconnector
         {
             System.AppDomain.CurrentDomain.SetPrincipalPolicy(PrincipalPolicy.WindowsPrincipal);
             WindowsPrincipal principal = (WindowsPrincipal) Thread.CurrentPrincipal;
-            string cname = principal.Identity.Name;
-            return cname;
+            return principal.Identity.Name;
         }
 
         private void cmdscratchsend_Click(object sender, EventArgs e)
         {
-            string s = txtscratchtext.Text;
-            ScratchSend(s);
+            ScratchSend(txtscratchtext.Text);
         }
 
         private void tabPage1_Click(object sender, EventArgs e)
@@ -167,8 +165,7 @@ namespace scratchconnector
 
         private void ClientSend(string cmessage)
         {
-            Socket osocket;
-            osocket = _clientsocket;
+            Socket osocket = _clientsocket;
             if (_clientsocket == null)
                 return;
             byte[] data = GetSendBytes(cmessage);
@@ -244,8 +241,7 @@ namespace scratchconnector
         private void ScratchSend(string cmessage)
         {
             byte[] data = GetSendBytes(cmessage);
-            Socket osocket;
-            osocket = _scratchsocket;
+            Socket osocket = _scratchsocket;
             if (osocket == null)
                 return;
             osocket.BeginSend(data, 0, data.Length, SocketFlags.None, new AsyncCallback(ScratchSendComplete), osocket);
@@ -330,8 +326,7 @@ namespace scratchconnector
 
         private void SocketSend(Socket osocket, string cmessage)
         {
-            byte[] data = new byte[4];
-            data = BitConverter.GetBytes(cmessage.Length);
+            byte[] data = BitConverter.GetBytes(cmessage.Length);
             Array.Reverse(data); // turn hton
             osocket.Send(data);
             byte[] amessage = Encoding.ASCII.GetBytes(cmessage);
@@ -342,13 +337,11 @@ namespace scratchconnector
         {
 
             byte[] amessage = Encoding.ASCII.GetBytes(cmessage);
-            byte[] data = new byte[4];
-            data = BitConverter.GetBytes(cmessage.Length);
+            byte[] data = BitConverter.GetBytes(cmessage.Length);
             Array.Reverse(data); // turn hton
 
             byte[] sendbytes = new byte[amessage.Length + 4];
-            int index = 0;
-            for (index = 0; index < data.Length; index++)
+            for (int index = 0; index < data.Length; index++)
             {
                 sendbytes[index] = data[index];
             }

@@ -86,8 +86,7 @@ namespace scratchconnector
                 return;
             int ndatalength = cmessage.Length;
             // convert the int to 4 bytes
-            byte[] bytedatalength = new byte[4];
-            bytedatalength = BitConverter.GetBytes(ndatalength);
+            byte[] bytedatalength = BitConverter.GetBytes(ndatalength);
             Array.Reverse(bytedatalength); // turn hton
             // convert the message to bytes
             byte[] bytedatamessage = System.Text.Encoding.ASCII.GetBytes(cmessage);
@@ -128,9 +127,7 @@ namespace scratchconnector
 
         private void button2_Click(object sender, EventArgs e)
         {
-            string smessage = textBox1.Text;
-
-            ScratchSendData(smessage);
+            ScratchSendData(textBox1.Text);
         }
 
         private void lstshowmessage_SelectedIndexChanged(object sender, EventArgs e)

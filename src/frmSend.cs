@@ -13,8 +13,7 @@ namespace scratchconnector
         private void cmdscratchsend_Click(object sender, EventArgs e)
         {
             // Parse the text 
-            string sscreenname = "";
-            sscreenname = (radremote.Checked == true) ? "REMOTE" : "SCRATCH";
+            string sscreenname = (radremote.Checked == true) ? "REMOTE" : "SCRATCH";
             string sscratchtext = txtscratchtext.Text;
             // Run it thru a parser... 
             if (sscratchtext.Length == 0)

@@ -35,12 +35,12 @@ namespace scratchconnector
         private static byte[] _remotedata = new byte[_size];
         // end - remote socket private variables
 
-        private static byte[] _scratchdata = new byte[scratchconnector.ScratchConnector._size];
-        private static ScratchConnector.ShowMessageDelegate _scratchshowmessagedelegate = null;
-        private static scratchconnector.ScratchConnector.ShowMessageDelegate _remoteshowmessagedelegate = null;
-        private static scratchconnector.ScratchConnector.ShowMessageDelegate _servershowmessagedelegate = null;
-        private static scratchconnector.ScratchConnector.ShowMessageDelegate _scratchshowmessagereceiveddelegate = null;
-        private static scratchconnector.ScratchConnector.ShowMessageDelegate _remoteshowmessagereceiveddelegate = null;
+        private static byte[] _scratchdata = new byte[_size];
+        private static ShowMessageDelegate _scratchshowmessagedelegate = null;
+        private static ShowMessageDelegate _remoteshowmessagedelegate = null;
+        private static ShowMessageDelegate _servershowmessagedelegate = null;
+        private static ShowMessageDelegate _scratchshowmessagereceiveddelegate = null;
+        private static ShowMessageDelegate _remoteshowmessagereceiveddelegate = null;
         private static void OnScratchConnectionStateChanged()
         {
             if (ScratchConnectionStateChanged != null)
@@ -108,13 +108,13 @@ namespace scratchconnector
 
             if (_scratchsocket != null)
             {
-                scratchconnector.ScratchConnector.ScratchSend(cmessage);
+                ScratchSend(cmessage);
             }
             remote.BeginReceive(_remotedata, 0, _size, SocketFlags.Peek, new AsyncCallback(RemoteReceive), remote);
         }
         public static void RemoteSend(string cmessage)
         {
-            Socket remote = scratchconnector.ScratchConnector._remotesocket;
+            Socket remote = _remotesocket;
             if (_remotesocket != null)
             {
                 byte[] senddata = GetSendBytes(cmessage);
@@ -144,8 +144,7 @@ namespace scratchconnector
         }
         public static string GetHostname()
         {
-            string chostname = Dns.GetHostName();
-            return chostname;
+            return Dns.GetHostName();
         }
         public static string[] GetDnsLocalIpAddress()
         {
@@ -181,8 +180,7 @@ namespace scratchconnector
         }
         public static string GetWindowsUser()
         {
-            string cname = WindowsIdentity.GetCurrent().Name;
-            return cname;
+            return WindowsIdentity.GetCurrent().Name;
         }
         public static void ScratchConnect()
         {
@@ -251,7 +249,7 @@ namespace scratchconnector
 
             if (_remotesocket != null)
             {
-                scratchconnector.ScratchConnector.RemoteSend(cmessage);
+                RemoteSend(cmessage);
             }
             socket.BeginReceive(_scratchdata, 0, _size, SocketFlags.Peek, new AsyncCallback(ScratchReceive), socket);
         }
@@ -327,27 +325,27 @@ namespace scratchconnector
             _servershowmessagedelegate(message);
         }
         // Setup remote
-        public static void SetRemoteShowMessageDelegate(scratchconnector.ScratchConnector.ShowMessageDelegate sdelegate)
+        public static void SetRemoteShowMessageDelegate(ShowMessageDelegate sdelegate)
         {
             _remoteshowmessagedelegate = sdelegate;
         }
-        public static void SetRemoteShowMessageReceivedDelegate(scratchconnector.ScratchConnector.ShowMessageDelegate sdelegate)
+        public static void SetRemoteShowMessageReceivedDelegate(ShowMessageDelegate sdelegate)
         {
             _remoteshowmessagereceiveddelegate = sdelegate;
         }
 
         // Setup Scratch
-        public static void SetScratchShowMessageDelegate(scratchconnector.ScratchConnector.ShowMessageDelegate sdelegate)
+        public static void SetScratchShowMessageDelegate(ShowMessageDelegate sdelegate)
         {
             _scratchshowmessagedelegate = sdelegate;
         }
-        public static void SetScratchShowMessageReceivedDelegate(scratchconnector.ScratchConnector.ShowMessageDelegate sdelegate)
+        public static void SetScratchShowMessageReceivedDelegate(ShowMessageDelegate sdelegate)
         {
             _scratchshowmessagereceiveddelegate = sdelegate;
         }
 
         // Setup Server
-        public static void SetServerShowMessageDelegate(scratchconnector.ScratchConnector.ShowMessageDelegate sdelegate)
+        public static void SetServerShowMessageDelegate(ShowMessageDelegate sdelegate)
         {
             _servershowmessagedelegate = sdelegate;
         }
@@ -396,8 +394,7 @@ namespace scratchconnector
         }
         public static void SocketSend(Socket osocket, string cmessage)
         {
-            byte[] size = new byte[4];
-            size = BitConverter.GetBytes(cmessage.Length);
+            byte[] size = BitConverter.GetBytes(cmessage.Length);
             Array.Reverse(size); // turn hton
             osocket.Send(size);
             osocket.Send(Encoding.ASCII.GetBytes(cmessage));
@@ -405,13 +402,11 @@ namespace scratchconnector
         private static byte[] GetSendBytes(string cmessage)
         {
             byte[] arraymessage = Encoding.ASCII.GetBytes(cmessage);
-            byte[] bytechunk = new byte[4];
-            bytechunk = BitConverter.GetBytes(cmessage.Length);
+            byte[] bytechunk = BitConverter.GetBytes(cmessage.Length);
             Array.Reverse(bytechunk); // turn hton
 
             byte[] senddata = new byte[arraymessage.Length + 4];
-            int nloop = 0;
-            for (nloop = 0; nloop < bytechunk.Length; nloop++) {
+            for (int nloop = 0; nloop < bytechunk.Length; nloop++) {
                 senddata[nloop] = bytechunk[nloop];
             }
             int nstart = bytechunk.Length;
