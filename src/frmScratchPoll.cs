@@ -151,7 +151,7 @@ namespace scratchconnector
         {
             Socket osocket = (Socket)iar.AsyncState;
             osocket.EndReceive(iar);
-            string recv = SocketReceive(osocket);
+            string recv = ScratchConnector.SocketReceive(osocket);
             if (recv == null)
             {
                 ClientShowMessage("Client Disconnected.");
@@ -168,7 +168,7 @@ namespace scratchconnector
             Socket osocket = _clientsocket;
             if (_clientsocket == null)
                 return;
-            byte[] data = GetSendBytes(cmessage);
+            byte[] data = ScratchConnector.GetSendBytes(cmessage);
             osocket.BeginSend(data, 0, data.Length, SocketFlags.None, new AsyncCallback(ClientSendComplete), osocket);
             ClientShowMessage("-->" + cmessage);
         }
@@ -224,7 +224,7 @@ namespace scratchconnector
         {
             Socket osocket = (Socket)iar.AsyncState;
             osocket.EndReceive(iar);
-            string recv = SocketReceive(osocket);
+            string recv = ScratchConnector.SocketReceive(osocket);
             if (recv == null)
             {
                 ScratchShowMessage("Scratch Disconnected.");
@@ -240,7 +240,7 @@ namespace scratchconnector
 
         private void ScratchSend(string cmessage)
         {
-            byte[] data = GetSendBytes(cmessage);
+            byte[] data = ScratchConnector.GetSendBytes(cmessage);
             Socket osocket = _scratchsocket;
             if (osocket == null)
                 return;
@@ -293,7 +293,7 @@ namespace scratchconnector
             _serverclientsockets.Add(oclientsocket);
             ServerShowMessage(string.Format("Connected to - {0}.", oclientsocket.RemoteEndPoint.ToString()));
             string cwelcome = "Welcome to the Fabrikam Scratch Connector";
-            SocketSend(oclientsocket, cwelcome);
+            ScratchConnector.SocketSend(oclientsocket, cwelcome);
             ServerShowMessage(">" + cwelcome);
             osocket.BeginAccept(new AsyncCallback(ServerConnect), osocket);
             ServerShowMessage("Waiting for client...");
@@ -308,50 +308,6 @@ namespace scratchconnector
         private void ServerShowMessageBeginInvoke(string message)
         {
             lstservermessage.Items.Add(message);
-        }
-
-        private string SocketReceive(Socket osocket)
-        {
-            string recv = "";
-            byte[] data = new byte[4];
-            int n = ScratchConnector.SocketReceiveAll(osocket, data);
-            if (n == 0)
-                return null;
-            int nmessage = (data[0] << 24) | (data[1] << 16) | (data[2] << 8) | data[3]; // network byte order
-            byte[] amessage = new byte[nmessage];
-            n = ScratchConnector.SocketReceiveAll(osocket, amessage);
-            recv = Encoding.ASCII.GetString(amessage, 0, n);
-            return recv;
-        }
-
-        private void SocketSend(Socket osocket, string cmessage)
-        {
-            byte[] data = BitConverter.GetBytes(cmessage.Length);
-            Array.Reverse(data); // turn hton
-            osocket.Send(data);
-            byte[] amessage = Encoding.ASCII.GetBytes(cmessage);
-            osocket.Send(amessage);
-        }
-
-        private byte[] GetSendBytes(string cmessage)
-        {
-
-            byte[] amessage = Encoding.ASCII.GetBytes(cmessage);
-            byte[] data = BitConverter.GetBytes(cmessage.Length);
-            Array.Reverse(data); // turn hton
-
-            byte[] sendbytes = new byte[amessage.Length + 4];
-            for (int index = 0; index < data.Length; index++)
-            {
-                sendbytes[index] = data[index];
-            }
-            int nstart = data.Length;
-            for (int n = 0; n < amessage.Length; n++)
-            {
-                sendbytes[nstart + n] = amessage[n];
-            }
-            return sendbytes;
-
         }
 
         private void cmdclientconnect_Click(object sender, EventArgs e)

@@ -381,7 +381,7 @@ namespace scratchconnector
             return cmessage;
         }//SocketReceive
         // Receives until arraydata is full or the connection closes; returns the number of bytes received
-        public static int SocketReceiveAll(Socket osocket, byte[] arraydata)
+        private static int SocketReceiveAll(Socket osocket, byte[] arraydata)
         {
             int nrecv = 0;
             int nread = 1;
@@ -399,7 +399,7 @@ namespace scratchconnector
             osocket.Send(size);
             osocket.Send(Encoding.ASCII.GetBytes(cmessage));
         }// SocketSend
-        private static byte[] GetSendBytes(string cmessage)
+        public static byte[] GetSendBytes(string cmessage)
         {
             byte[] arraymessage = Encoding.ASCII.GetBytes(cmessage);
             byte[] bytechunk = BitConverter.GetBytes(cmessage.Length);
