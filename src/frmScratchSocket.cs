@@ -13,7 +13,6 @@ namespace scratchconnector
         private Socket _clientsocket;
         private byte[] _data = new byte[1024];
         private int _size = 1024;
-        private bool _receiving = false; // set when the receive loop is fired off at connect; the loop runs until Scratch disconnects
         public frmScratchSocket()
         {
             InitializeComponent();
@@ -53,7 +52,6 @@ namespace scratchconnector
                 ShowMessage("Error - Scratch not Connected." + oerror.Message);
                 return;
             }
-            _receiving = true;
             _clientsocket.BeginReceive(_data, 0, _size, SocketFlags.Peek, new AsyncCallback(ScratchReceiveData), _clientsocket);
             ShowMessage(String.Format("Connected to: " + _clientsocket.RemoteEndPoint.ToString()));
         }
@@ -68,9 +66,8 @@ namespace scratchconnector
         private void ScratchReceiveData (IAsyncResult iar)
         {
             Socket osocketscratch = (Socket) iar.AsyncState;
-            // We read in the message - 
-            // Clip out the first four bytes
-            int ndata = osocketscratch.EndReceive(iar);
+            // We read in the message - the peek shows it is there; SocketReceive takes the whole frame
+            osocketscratch.EndReceive(iar);
             string smessagereceived = ScratchConnector.SocketReceive(osocketscratch);
             if (smessagereceived == null)
             {
@@ -118,10 +115,6 @@ namespace scratchconnector
         {
             Socket osocketscratch = (Socket)iar.AsyncState;
             osocketscratch.EndSend(iar);
-            // Fire off the data receive loop, unless it runs
-            if (!_receiving)
-                _clientsocket.BeginReceive(_data, 0, _size, SocketFlags.Peek, new AsyncCallback(ScratchReceiveData), _clientsocket);
-
             ShowMessage("Data Sent");
         }
 
